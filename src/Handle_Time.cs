@@ -46,14 +46,14 @@ namespace Dispose_Time
                 {
                     break;
                 }
-                else if ((string)read_Time == (string)"[DateTime]")
+                else if (read_Time == "[DateTime]")
                 {
                     // Conversions.ToDate throws on a missing or unparsable date line, leaving the
                     // reader open.
                     Check_StopTime = Conversions.ToDate(SR.ReadLine());
 
                     read_Time = SR.ReadLine();
-                    if ((string)read_Time == (string)"[Worker]")
+                    if (read_Time == "[Worker]")
                         Check_Operator = SR.ReadLine();
                     else
                     {
